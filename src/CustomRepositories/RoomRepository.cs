@@ -1,0 +1,44 @@
+using EFCore.BulkExtensions;
+using Melteria.Masterdata.EntityFrameworkCore;
+using Melteria.Masterdata.Room;
+using Microsoft.EntityFrameworkCore;
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Volo.Abp.Domain.Repositories;
+using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
+using Volo.Abp.EntityFrameworkCore;
+
+namespace Melteria.Masterdata.CustomRepositories
+{
+    public class RoomRepository : EfCoreRepository<MasterdataDbContext, RoomEntity, Guid>, IRoomRepository
+    {
+        public RoomRepository(IDbContextProvider<MasterdataDbContext> dbContextProvider) : base(dbContextProvider) { }
+
+        /// <summary>
+        /// Queries built from this helper are read-only, so loaded rooms are not tracked and later
+        /// SaveChanges calls will not write them back.
+        /// </summary>
+        private async Task<IQueryable<RoomEntity>> GetEntitiesQueryableAsNoTrackingAsync()
+        {
+            var dbSet = await GetDbSetAsync();
+            return dbSet.AsNoTracking();
+        }
+
+        /// <summary>
+        /// Deletes branch rows whose BranchId matches the given id, issuing the delete as one
+        /// statement straight to the database.
+        /// </summary>
+        public async Task DeleteRoomBranchAsync(Guid id)
+        {
+            IQueryable<RoomEntity> query = await GetEntitiesQueryableAsNoTrackingAsync();
+            IQueryable<RoomBranchValueObject> Branch = query.Select(x => x.Branch).Where(x => x.BranchId == id);
+
+            // The Any check costs one extra query, and on no match nothing is deleted.
+            if (Branch.Any())
+            {
+                await Branch.ExecuteDeleteAsync();
+            }
+        }
+    }
+}
