@@ -29,6 +29,14 @@ internal class CoveragePlanEntityConfiguration : IEntityTypeConfiguration<Covera
         builder.OwnsOne(o => o.LastComplementaryCoveragePlan,
             b => b.OwnsMany(s => s.ServiceGroups,
                 c => { c.ToTable(MasterdataDbProperties.DbTablePrefix + "CoveragePlanLastComplementaryPlanServiceGroups", MasterdataDbProperties.DbSchema); }));
+        // The versions of each price list entry are a collection inside an owned collection, which
+        // EF Core cannot find by convention.
+        builder.OwnsMany(o => o.PriceLists, b =>
+        {
+            b.ToTable(MasterdataDbProperties.DbTablePrefix + "CoveragePlanPriceLists", MasterdataDbProperties.DbSchema);
+            b.OwnsMany(s => s.CoveragePlanPriceListVersions,
+                c => { c.ToTable(MasterdataDbProperties.DbTablePrefix + "CoveragePlanPriceListVersions", MasterdataDbProperties.DbSchema); });
+        });
         // Allowed branches live in their own table keyed back to the plan by CoveragePlanId; they
         // load and save only as part of the plan.
         builder.OwnsMany(b => b.AllowedBranches, c =>

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 using Volo.Abp.EntityFrameworkCore;
-using Volo.Abp.Uow;
 
 namespace Melteria.Masterdata.CustomRepositories;
 public class BranchRepository : EfCoreRepository<IMasterdataDbContext, BranchEntity, Guid>, IBranchRepository
@@ -92,14 +91,14 @@ public class BranchRepository : EfCoreRepository<IMasterdataDbContext, BranchEnt
     {
         // This query is not limited to one branch; it asks whether the user appears in any branch
         // at all.
-        var contain = (await GetDbSetAsync()).SelectMany(b => b.LocalUsers).Where(b => b.UserId == userId);
+        var contain = (await GetDbSetAsync()).SelectMany(b => b.ResponsiblePersonals).Where(b => b.UserId == userId);
         var queryableWithNoTrackingAsync = await GetQueryableWithNoTrackingAsync();
         if (await contain.AnyAsync())
         {
 
             await queryableWithNoTrackingAsync
-                .Where(b => b.LocalUsers.Any(e => e.UserId == userId))
-                .SelectMany(b => b.LocalUsers).Where(e => e.UserId == userId)
+                .Where(b => b.ResponsiblePersonals.Any(e => e.UserId == userId))
+                .SelectMany(b => b.ResponsiblePersonals).Where(e => e.UserId == userId)
                 .ExecuteUpdateAsync(
                     setters => setters.SetProperty(b => b.UserName, userName));
 

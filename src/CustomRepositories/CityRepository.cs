@@ -26,28 +26,28 @@ namespace Melteria.Masterdata.CustomRepositories
 
 
         /// <summary>
-        /// Overwrites the stored country name on every country record owned by city id. The
-        /// parameter id is the city's key, not the country's. A missing city updates zero rows and
+        /// Overwrites the country name stored on city id. The parameter id is the city's key, not
+        /// the country's. A missing city updates zero rows and
         /// raises no error.
         /// </summary>
         public async Task UpdateCityCountryAsync(Guid id, string name)
         {
 
             var itemsCountQueryable = await GetEntitiesQueryableAsNoTrackingAsync();
-            await itemsCountQueryable.Where(b => b.Id == id).SelectMany(b => b.Countries)
+            await itemsCountQueryable.Where(b => b.Id == id).Select(b => b.Country)
                 .ExecuteUpdateAsync(
                     setters => setters.SetProperty(b => b.CountryName, name))
                     ;
         }
 
         /// <summary>
-        /// Same as the country update, but for the state names held by city id.
+        /// Same as the country update, but for the state name held by city id.
         /// </summary>
         public async Task UpdateCityStateAsync(Guid id, string name)
         {
 
             var itemsCountQueryable = await GetEntitiesQueryableAsNoTrackingAsync();
-            await itemsCountQueryable.Where(b => b.Id == id).SelectMany(b => b.States)
+            await itemsCountQueryable.Where(b => b.Id == id).Select(b => b.State)
                 .ExecuteUpdateAsync(
                     setters => setters.SetProperty(b => b.StateName, name))
                     ;

@@ -40,11 +40,10 @@ public class ModalityRepository : EfCoreRepository<MasterdataDbContext, Modality
     public async Task UpdateRoomValueObjectAsync(ModalityValueObjectArgs room)
     {
         var modalityQ = await GetEntitiesQueryableAsNoTrackingAsync();
-        // Flattening each modality's room collection lets the id filter reach the copies in all
+        // Selecting each modality's room copy lets the id filter reach the copies in all
         // modalities.
         var roomsQ = modalityQ
-            .Select(g => g.Rooms)
-            .SelectMany(c => c);
+            .Select(g => g.Room);
 
         var roomsToUpdate = roomsQ.Where(h => h.Id == room.Id);
 
@@ -60,7 +59,7 @@ public class ModalityRepository : EfCoreRepository<MasterdataDbContext, Modality
     public async Task UpdateBranchValueObjectAsync(ModalityValueObjectArgs branch)
     {
         var modalityQ = await GetEntitiesQueryableAsNoTrackingAsync();
-        var branchesQ = modalityQ.Select(c => c.Branches).SelectMany(c => c);
+        var branchesQ = modalityQ.Select(c => c.Branch);
         var barnchesToUpdate = branchesQ.Where(b => b.Id == branch.Id);
 
         await barnchesToUpdate.ExecuteUpdateAsync(s => s.SetProperty(b => b.Name, b => branch.Name));

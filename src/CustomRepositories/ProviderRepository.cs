@@ -26,7 +26,7 @@ public class ProviderRepository : EfCoreRepository<MasterdataDbContext, Provider
     public async Task UpdateProviderAdditionalInfoAsync(Guid id, UpdateAdditionalInfoValueObjectArgs args)
     {
         var query = await GetEntitiesQueryableAsNoTrackingAsync();
-        var additionalInfoValueObject = query.Select(q => q.AdditionalInfo);
+        var additionalInfoValueObject = query.SelectMany(q => q.AdditionalInfo);
         // This single UPDATE is issued at once and does not wait for SaveChanges. A provider
         // loaded earlier in this context still shows the old values.
         await additionalInfoValueObject

@@ -26,13 +26,13 @@ namespace Melteria.Masterdata.CustomRepositories
         }
 
         /// <summary>
-        /// Deletes branch rows whose BranchId matches the given id, issuing the delete as one
-        /// statement straight to the database.
+        /// Deletes the rooms whose branch has the given BranchId; the branch is stored in the room's
+        /// own row, so the delete is one statement on those rows, sent straight to the database.
         /// </summary>
         public async Task DeleteRoomBranchAsync(Guid id)
         {
             IQueryable<RoomEntity> query = await GetEntitiesQueryableAsNoTrackingAsync();
-            IQueryable<RoomBranchValueObject> Branch = query.Select(x => x.Branch).Where(x => x.BranchId == id);
+            IQueryable<RoomEntity> Branch = query.Where(x => x.Branch!.BranchId == id);
 
             // The Any check costs one extra query, and on no match nothing is deleted.
             if (Branch.Any())

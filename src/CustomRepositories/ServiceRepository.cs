@@ -27,13 +27,12 @@ namespace Melteria.Masterdata.CustomRepositories
         }
 
         /// <summary>
-        /// The same id is used both as the service key and as the body part key, so rows match only
-        /// where both equal it.
+        /// Removes the body part with the given id from every service that lists it.
         /// </summary>
         public async Task DeleteServiceBodyPartAsync(Guid id)
         {
             IQueryable<ServiceEntity> query = await GetEntitiesQueryableAsNoTrackingAsync();
-            IQueryable<ServiceBodyPartValueObject> bodyParts = query.Where(x => x.Id == id).SelectMany(x => x.BodyParts).Where(x => x.BodyPartId == id);
+            IQueryable<ServiceBodyPartValueObject> bodyParts = query.SelectMany(x => x.BodyParts).Where(x => x.BodyPartId == id);
 
             if (bodyParts.Any())
             {
@@ -42,13 +41,14 @@ namespace Melteria.Masterdata.CustomRepositories
         }
 
         /// <summary>
-        /// Deletes classification rows whose ClassificationId matches the given id, as a single
-        /// statement without loading entities.
+        /// Deletes the services whose classification has the given ClassificationId; the
+        /// classification is stored in the service's own row, so this is a single statement on
+        /// those rows, without loading entities.
         /// </summary>
         public async Task DeleteServiceClassificationAsync(Guid id)
         {
             IQueryable<ServiceEntity> query = await GetEntitiesQueryableAsNoTrackingAsync();
-            IQueryable<ServiceClassificationValueObject> classification = query.Select(x => x.Classification).Where(x => x.ClassificationId == id);
+            IQueryable<ServiceEntity> classification = query.Where(x => x.Classification!.ClassificationId == id);
 
             if (classification.Any())
             {

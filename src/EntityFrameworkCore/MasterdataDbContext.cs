@@ -54,7 +54,7 @@ public class MasterdataDbContext :
     public DbSet<IncomingEventRecord> IncomingEvents { get; set; }
 
     // EnumClasses
-    public DbSet<ServicePriceTypeEnumEntity> ServicePriceTypeEnums { get; }
+    public DbSet<ServicePriceTypeEnumEntity> ServicePriceTypeEnums { get; set; }
     public DbSet<ObligatorinessEnumEntity> ObligatorinessEnums { get; set; }
     public DbSet<PriorityEnumEntity> PriorityEnums { get; set; }
     public DbSet<ServiceTypeEnumEntity> ServiceTypeEnums { get; set; }
@@ -69,25 +69,25 @@ public class MasterdataDbContext :
     public DbSet<ServiceGroupEntity> ServiceGroups { get; set; }
     public DbSet<ServiceTypeEntity> ServiceTypes { get; set; }
     public DbSet<ServiceEntity> Services { get; set; }
-    public DbSet<ServicePriceEntity> ServicePrices { get; }
-    public DbSet<CrossTenentProviderEntity> CrossTenentProviders { get; }
-    public DbSet<BranchEntity> Branches { get; }
-    public DbSet<RoomEntity> Rooms { get; }
-    public DbSet<ProviderEntity> Providers { get; }
+    public DbSet<ServicePriceEntity> ServicePrices { get; set; }
+    public DbSet<CrossTenentProviderEntity> CrossTenentProviders { get; set; }
+    public DbSet<BranchEntity> Branches { get; set; }
+    public DbSet<RoomEntity> Rooms { get; set; }
+    public DbSet<ProviderEntity> Providers { get; set; }
     public DbSet<AdditionalInfoTypeEntity> AdditionalInfoTypes { get; set; }
     public DbSet<AdditionalInfoEntity> AdditionalInfo { get; set; }
-    public DbSet<ModalityEntity> Modalities { get; }
-    public DbSet<ModalityServiceEntity> ModalityServices { get; }
+    public DbSet<ModalityEntity> Modalities { get; set; }
+    public DbSet<ModalityServiceEntity> ModalityServices { get; set; }
     public DbSet<ModalityGroupEntity> ModalityGroups { get; set; }
     public DbSet<CountryEntity> Countries { get; set; }
     public DbSet<StateEntity> States { get; set; }
     public DbSet<CityEntity> Cities { get; set; }
     public DbSet<RegionEntity> Regions { get; set; }
-    public DbSet<ProviderCategoryEntity> ProviderCategories { get; }
+    public DbSet<ProviderCategoryEntity> ProviderCategories { get; set; }
     public DbSet<MainPriceListEntity> MainPriceLists { get; set; }
     public DbSet<MainPriceListServiceEntity> MainPriceListServices { get; set; }
     public DbSet<CoveragePlanEntity> CoveragePlans { get; set; }
-    public DbSet<LocalUserEntity> LocalUsers { get; }
+    public DbSet<LocalUserEntity> LocalUsers { get; set; }
     public DbSet<IdentityTypeEntity> IdentityTypes { get; set; }
     public DbSet<NationalityEntity> Nationalities { get; set; }
     public DbSet<TitleEntity> Titles { get; set; }

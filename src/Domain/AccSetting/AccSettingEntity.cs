@@ -1,0 +1,5 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Melteria.Masterdata.AccSetting;
+
+public class AccSettingEntity : Entity<Guid>;

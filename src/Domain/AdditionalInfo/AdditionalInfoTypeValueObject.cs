@@ -1,0 +1,3 @@
+namespace Melteria.Masterdata.AdditionalInfo;
+
+public class AdditionalInfoTypeValueObject;

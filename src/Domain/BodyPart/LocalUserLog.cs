@@ -1,0 +1,6 @@
+namespace Melteria.Masterdata.BodyPart;
+
+public class LocalUserLog
+{
+    public Guid UserId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Melteria.Masterdata.City;
+
+public class CityCountryValueObject
+{
+    public string? CountryName { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Melteria.Masterdata.City;
+
+public class CityStateValueObject
+{
+    public string? StateName { get; set; }
+}

@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Melteria.Masterdata.Country;
+
+public class CountryEntity : Entity<Guid>
+{
+    public string CountryName { get; set; } = null!;
+}

@@ -1,0 +1,10 @@
+namespace Melteria.Masterdata.CoveragePlan;
+
+public class CoveragePlanCurrencyValueObject
+{
+    public Guid Id { get; set; }
+
+    public string? Code { get; set; }
+
+    public string? Name { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Melteria.Masterdata.CoveragePlan;
+
+public class CoveragePlanPriceListVersionValueObject
+{
+    public CoveragePlanPriceListVersionType ClassifiedAs { get; set; }
+}

@@ -1,0 +1,3 @@
+namespace Melteria.Masterdata.CoveragePlan;
+
+public class CoveragePlanProviderCategoryValueObject;

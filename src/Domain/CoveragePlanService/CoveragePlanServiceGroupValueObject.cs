@@ -1,0 +1,3 @@
+namespace Melteria.Masterdata.CoveragePlanService;
+
+public class CoveragePlanServiceGroupValueObject;

@@ -1,0 +1,6 @@
+namespace Melteria.Masterdata.CoveragePlanService;
+
+public class CoveragePlanServiceValueObject
+{
+    public Guid Id { get; set; }
+}

@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Melteria.Masterdata.EnumEntity;
+
+public class ReportStatusEnumEntity : Entity<Guid>
+{
+    public string Name { get; set; } = null!;
+}

@@ -1,0 +1,8 @@
+namespace Melteria.Masterdata.Enums;
+
+public enum GenderEnum : byte
+{
+    Male = 1,
+    Female = 2,
+    Both = 3,
+}

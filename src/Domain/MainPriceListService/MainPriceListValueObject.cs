@@ -1,0 +1,3 @@
+namespace Melteria.Masterdata.MainPriceListService;
+
+public class MainPriceListValueObject;

@@ -1,0 +1,3 @@
+namespace Melteria.Masterdata.Modality;
+
+public class ModalityGroupValueObject;

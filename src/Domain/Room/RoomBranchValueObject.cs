@@ -1,0 +1,6 @@
+namespace Melteria.Masterdata.Room;
+
+public class RoomBranchValueObject
+{
+    public Guid BranchId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Melteria.Masterdata.Service;
+
+public class ServiceClassificationValueObject
+{
+    public Guid ClassificationId { get; set; }
+}

@@ -1,0 +1,3 @@
+namespace Melteria.Masterdata.Service;
+
+public class ServiceServiceGroupValueObject;

@@ -1,0 +1,3 @@
+namespace Melteria.Masterdata.State;
+
+public class StateCountryValueObject;
