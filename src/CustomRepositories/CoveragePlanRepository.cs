@@ -52,14 +52,9 @@ namespace Melteria.Masterdata.CustomRepositories
             var results = queryToUpdate.SelectMany(x => x.ExternalEndorsementRequestSupportedProviders)
                 .Where(provider => provider.Id == providerId);
 
-            results.ToList().ForEach(provider =>
-            {
-                provider.Code = providerCode;
-                provider.Name = providerName;
-            });
-            await queryToUpdate.ExecuteUpdateAsync(z => z
-                .SetProperty(e => e.ExternalEndorsementRequestSupportedProviders, e => e.ExternalEndorsementRequestSupportedProviders.Where(provider => provider.Id != Guid.Empty).ToList())
-            );
+            await results.ExecuteUpdateAsync(z => z
+                .SetProperty(provider => provider.Code, providerCode)
+                .SetProperty(provider => provider.Name, providerName));
         }
 
         /// <summary>
@@ -77,17 +72,11 @@ namespace Melteria.Masterdata.CustomRepositories
             // Nothing is written when no active plan uses the currency.
             if (await results.AnyAsync())
             {
-                var result = await results.FirstOrDefaultAsync();
-                if (result != null)
-                {
-                    result.Code = currencyCode;
-                    result.Name = currencyName;
-                    // One currency value, built from the first match with the new code and name,
-                    // is written to every matching plan.
-                    await queryToUpdate.ExecuteUpdateAsync(z => z
-                       .SetProperty(e => e.Currency, e => result)
-                   );
-                }
+                // The new code and name are written to the currency of every matching plan.
+                await queryToUpdate.ExecuteUpdateAsync(z => z
+                   .SetProperty(e => e.Currency!.Code, currencyCode)
+                   .SetProperty(e => e.Currency!.Name, currencyName)
+               );
             }
         }
         /// <summary>
@@ -129,22 +118,15 @@ namespace Melteria.Masterdata.CustomRepositories
             // Null is treated like false here, so a missing flag removes the branch.
             if (active == true)
             {
-                results.ToList().ForEach(provider =>
-                {
-                    provider.Code = branchCode;
-                    provider.Name = branchName;
-                });
-                await queryToUpdate.ExecuteUpdateAsync(z => z
-                    .SetProperty(e => e.Branches, e => e.Branches.Where(provider => provider.Id != Guid.Empty).ToList())
-                );
+                await results.ExecuteUpdateAsync(z => z
+                    .SetProperty(provider => provider.Code, branchCode)
+                    .SetProperty(provider => provider.Name, branchName));
             }
             else
             {
                 // Every entry with this branch id is dropped from each matching plan. Other
                 // branches stay in the list.
-                await queryToUpdate.ExecuteUpdateAsync(z => z
-                       .SetProperty(e => e.Branches, e => e.Branches.Where(provider => provider.Id != branchId).ToList())
-                   );
+                await results.ExecuteDeleteAsync();
             }
         }
 
@@ -180,17 +162,9 @@ namespace Melteria.Masterdata.CustomRepositories
             // The write is skipped when no matching price list entry exists.
             if (await results.AnyAsync())
             {
-                results.ToList().ForEach(provider =>
-                {
-                    provider.Code = priceListCode;
-                    provider.Name = priceListName;
-                });
-                await queryToUpdate.ExecuteUpdateAsync(z => z
-                    .SetProperty(e => e.PriceLists, e => e.PriceLists
-                    .Where(p => p.CoveragePlanPriceListVersions
-                    .Any(d => d.ClassifiedAs == CoveragePlanPriceListVersionType.ParentPriceList))
-                    .ToList())
-                    );
+                await results.ExecuteUpdateAsync(z => z
+                    .SetProperty(p => p.Code, priceListCode)
+                    .SetProperty(p => p.Name, priceListName));
             }
         }
 
@@ -213,17 +187,9 @@ namespace Melteria.Masterdata.CustomRepositories
 
             if (await results.AnyAsync())
             {
-                results.ToList().ForEach(provider =>
-                {
-                    provider.Code = priceListCode;
-                    provider.Name = priceListName;
-                });
-                await queryToUpdate.ExecuteUpdateAsync(z => z
-                    .SetProperty(e => e.PriceLists, e => e.PriceLists
-                    .Where(p => p.CoveragePlanPriceListVersions
-                    .Any(d => d.ClassifiedAs == CoveragePlanPriceListVersionType.CompPriceList))
-                    .ToList())
-                    );
+                await results.ExecuteUpdateAsync(z => z
+                    .SetProperty(p => p.Code, priceListCode)
+                    .SetProperty(p => p.Name, priceListName));
             }
         }
 
@@ -246,17 +212,9 @@ namespace Melteria.Masterdata.CustomRepositories
 
             if (await results.AnyAsync())
             {
-                results.ToList().ForEach(provider =>
-                {
-                    provider.Code = priceListCode;
-                    provider.Name = priceListName;
-                });
-                await queryToUpdate.ExecuteUpdateAsync(z => z
-                    .SetProperty(e => e.PriceLists, e => e.PriceLists
-                    .Where(p => p.CoveragePlanPriceListVersions
-                    .Any(d => d.ClassifiedAs == CoveragePlanPriceListVersionType.LastCompPriceList))
-                    .ToList())
-                    );
+                await results.ExecuteUpdateAsync(z => z
+                    .SetProperty(p => p.Code, priceListCode)
+                    .SetProperty(p => p.Name, priceListName));
             }
         }
         /// <summary>

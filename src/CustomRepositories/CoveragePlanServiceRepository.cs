@@ -118,6 +118,12 @@ namespace Melteria.Masterdata.CustomRepositories
                                                                                 Name = priceListName
                                                                             },
                                                                             Id = s.Id,
+                                                                            ServicePrice = s.ServicePrice,
+                                                                            PatientPercentage = s.PatientPercentage,
+                                                                            PatientPrice = s.PatientPrice,
+                                                                            InsuranceCoveragePercentage = s.InsuranceCoveragePercentage,
+                                                                            InsuranceCoveragePrice = s.InsuranceCoveragePrice,
+                                                                            DefaultReportingTime = s.DefaultReportingTime,
                                                                             Coverage = s.Coverage,
                                                                             Discount = s.Discount,
                                                                             Price = s.Price,
@@ -127,13 +133,15 @@ namespace Melteria.Masterdata.CustomRepositories
                                                                             {
                                                                                 Id = s.Service.Id,
                                                                                 Code = s.Service.Code,
-                                                                                Name = s.Service.Name
+                                                                                Name = s.Service.Name,
+                                                                                ServiceType = s.Service.ServiceType
                                                                             },
                                                                             CoveragePlan = new CoveragePlanCodeNameValueObject
                                                                             {
                                                                                 Id = s.CoveragePlan.Id,
                                                                                 Code = s.CoveragePlan.Code,
-                                                                                Name = s.CoveragePlan.Name
+                                                                                Name = s.CoveragePlan.Name,
+                                                                                LockSynchronization = s.CoveragePlan.LockSynchronization
                                                                             }
                                                                         });
                 // The upsert is keyed on Id, so these rows are updated in place.
@@ -164,12 +172,19 @@ namespace Melteria.Masterdata.CustomRepositories
             {
                 IQueryable<CoveragePlanServiceEntity> updateEntities = (from s in missingEntities
                                                                         join m in coveragePlanValueObject on s.MainPriceList.Id equals m.MainId
-                                                                        where s.Service.Id == args.ServiceId
+                                                                        where s.Service.Id == args.ServiceId && s.CoveragePlan.Id != m.Id
                                                                         select new CoveragePlanServiceEntity
                                                                         {
                                                                             // The price list, service, values and plan code and
                                                                             // name come from the source row. Only the plan Id is
                                                                             // taken from the pair.
+                                                                            Id = s.Id,
+                                                                            ServicePrice = s.ServicePrice,
+                                                                            PatientPercentage = s.PatientPercentage,
+                                                                            PatientPrice = s.PatientPrice,
+                                                                            InsuranceCoveragePercentage = s.InsuranceCoveragePercentage,
+                                                                            InsuranceCoveragePrice = s.InsuranceCoveragePrice,
+                                                                            DefaultReportingTime = s.DefaultReportingTime,
                                                                             MainPriceList = new CoveragePlanMainPriceListCodeNameValueObject
                                                                             {
                                                                                 Id = s.MainPriceList.Id,
@@ -185,13 +200,15 @@ namespace Melteria.Masterdata.CustomRepositories
                                                                             {
                                                                                 Id = s.Service.Id,
                                                                                 Code = s.Service.Code,
-                                                                                Name = s.Service.Name
+                                                                                Name = s.Service.Name,
+                                                                                ServiceType = s.Service.ServiceType
                                                                             },
                                                                             CoveragePlan = new CoveragePlanCodeNameValueObject
                                                                             {
                                                                                 Id = m.Id,
                                                                                 Code = s.CoveragePlan.Code,
-                                                                                Name = s.CoveragePlan.Name
+                                                                                Name = s.CoveragePlan.Name,
+                                                                                LockSynchronization = s.CoveragePlan.LockSynchronization
                                                                             }
                                                                         }).AsNoTracking();
                 await BulkInsertOrUpdateAsync(updateEntities.ToList());
