@@ -25,8 +25,6 @@ public class EfCoreRepository<TDbContext, TEntity, TKey>(IDbContextProvider<TDbC
 
     public async Task<TEntity?> FindAsync(TKey id) => await (await GetDbSetAsync()).FindAsync(id);
 
-    public async Task<List<TEntity>> GetListAsync() => await (await GetDbSetAsync()).ToListAsync();
-
     public async Task<TEntity> UpdateAsync(TEntity entity)
     {
         (await GetDbSetAsync()).Update(entity);

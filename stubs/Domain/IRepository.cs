@@ -9,8 +9,6 @@ public interface IRepository<TEntity, TKey> where TEntity : class, IEntity<TKey>
 
     Task<TEntity?> FindAsync(TKey id);
 
-    Task<List<TEntity>> GetListAsync();
-
     Task<TEntity> UpdateAsync(TEntity entity);
 
     Task DeleteAsync(TKey id);
