@@ -18,8 +18,9 @@ public class EfCoreRepository<TDbContext, TEntity, TKey>(IDbContextProvider<TDbC
 
     public async Task<TEntity> InsertAsync(TEntity entity)
     {
-        (await GetDbSetAsync()).Add(entity);
-        await (await GetDbContextAsync()).SaveChangesAsync();
+        var context = await GetDbContextAsync();
+        context.Set<TEntity>().Add(entity);
+        await context.SaveChangesAsync();
         return entity;
     }
 
@@ -27,8 +28,9 @@ public class EfCoreRepository<TDbContext, TEntity, TKey>(IDbContextProvider<TDbC
 
     public async Task<TEntity> UpdateAsync(TEntity entity)
     {
-        (await GetDbSetAsync()).Update(entity);
-        await (await GetDbContextAsync()).SaveChangesAsync();
+        var context = await GetDbContextAsync();
+        context.Set<TEntity>().Update(entity);
+        await context.SaveChangesAsync();
         return entity;
     }
 
@@ -36,8 +38,9 @@ public class EfCoreRepository<TDbContext, TEntity, TKey>(IDbContextProvider<TDbC
     {
         if (await FindAsync(id) is { } entity)
         {
-            (await GetDbSetAsync()).Remove(entity);
-            await (await GetDbContextAsync()).SaveChangesAsync();
+            var context = await GetDbContextAsync();
+            context.Set<TEntity>().Remove(entity);
+            await context.SaveChangesAsync();
         }
     }
 }
