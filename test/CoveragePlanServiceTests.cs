@@ -49,6 +49,7 @@ public class CoveragePlanServiceTests(MasterdataFixture fixture)
     {
         Guid list = Guid.NewGuid(), plan = Guid.NewGuid(), code = Guid.NewGuid();
         await Row(plan, list, Guid.NewGuid(), "Knee", code.ToString());
+        await Row(Guid.NewGuid(), list, Guid.NewGuid(), "Knee", code.ToString());
         await Row(plan, list, Guid.NewGuid(), "Hand", code.ToString(), lockRow: true);
         var moved = await Row(Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), "Knee", code.ToString(), lockPlan: true);
         var stays = await Row(Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), "Hand", code.ToString());

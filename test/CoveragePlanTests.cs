@@ -40,8 +40,10 @@ public class CoveragePlanTests(MasterdataFixture fixture)
         };
         var parent = await fixture.InsertAsync(NewPlan(true, PriceList(list, CoveragePlanPriceListVersionType.ParentPriceList),
             PriceList(otherList, CoveragePlanPriceListVersionType.ParentPriceList)));
-        var comp = await fixture.InsertAsync(NewPlan(true, PriceList(list, CoveragePlanPriceListVersionType.CompPriceList)));
-        var lastComp = await fixture.InsertAsync(NewPlan(true, PriceList(list, CoveragePlanPriceListVersionType.LastCompPriceList)));
+        var comp = await fixture.InsertAsync(NewPlan(true, PriceList(list, CoveragePlanPriceListVersionType.CompPriceList),
+            PriceList(otherList, CoveragePlanPriceListVersionType.ParentPriceList)));
+        var lastComp = await fixture.InsertAsync(NewPlan(true, PriceList(list, CoveragePlanPriceListVersionType.LastCompPriceList),
+            PriceList(otherList, CoveragePlanPriceListVersionType.ParentPriceList)));
         var inactive = await fixture.InsertAsync(NewPlan(false, PriceList(list, CoveragePlanPriceListVersionType.ParentPriceList)));
         var plans = fixture.Get<ICoveragePlanRepository>();
 
@@ -58,8 +60,8 @@ public class CoveragePlanTests(MasterdataFixture fixture)
             Assert.Equal(("EUR", "Euro"), (read.Currency!.Code, read.Currency.Name));
             Assert.Equal(("BC", "Branch"), (Assert.Single(read.Branches).Code, read.Branches[0].Name));
             Assert.Equal(("LC", "List"), (read.PriceLists.Single(p => p.Id == list).Code, read.PriceLists.Single(p => p.Id == list).Name));
+            Assert.Equal("old", read.PriceLists.Single(p => p.Id == otherList).Name);
         }
-        Assert.Equal("old", (await fixture.ReadAsync<CoveragePlanEntity>(parent.Id)).PriceLists.Single(p => p.Id == otherList).Name);
 
         var untouched = await fixture.ReadAsync<CoveragePlanEntity>(inactive.Id);
         Assert.Equal(["old", "other"], untouched.ExternalEndorsementRequestSupportedProviders.Select(p => p.Name).Order());

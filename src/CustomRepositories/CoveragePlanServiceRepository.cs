@@ -95,7 +95,7 @@ namespace Melteria.Masterdata.CustomRepositories
         {
             IQueryable<CoveragePlanMainPriceListValueObject> validPlans = (from c in await GetEntitiesQueryableAsNoTrackingAsync()
                                                                            where c.MainPriceList != null && c.MainPriceList.Id == priceListId && c.LockSynchronization == false
-                                                                           select new CoveragePlanMainPriceListValueObject { Name = c.Service.Name, Code = c.Service.Code });
+                                                                           select new CoveragePlanMainPriceListValueObject { Name = c.Service.Name, Code = c.Service.Code }).Distinct();
             IQueryable<CoveragePlanServiceEntity> servicesWithoutPriceList = (from c in await GetEntitiesQueryableAsNoTrackingAsync()
                                                                               join s in validPlans on new { c.Service.Name, c.Service.Code } equals new { s.Name, s.Code }
                                                                               where c.MainPriceList == null || c.MainPriceList.Id != priceListId
