@@ -34,19 +34,19 @@ public class BranchRepository : EfCoreRepository<IMasterdataDbContext, BranchEnt
     /// </summary>
     public async Task UpdateBranchAdditionalInfoAsync(Guid id, UpdateAdditionalInfoValueObjectArgs args)
     {
-        var itemsCountQueryable = (await GetDbSetAsync())
+        var additionalInfoItems = (await GetDbSetAsync())
                      .Where(b => b.Id == id)
                      .SelectMany(b => b.AdditionalInfo);
 
         // The count reads the tracked set, but it is still a plain database query; no entities are
         // loaded.
-        var contain = await itemsCountQueryable.Where(b => b.AdditionalInfoTypeId == args.AdditionalInfoTypeId).CountAsync();
-        var itemsCountQueryable2 = await GetQueryableWithNoTrackingAsync();
-        if (contain > 0)
+        var matchingItemCount = await additionalInfoItems.Where(b => b.AdditionalInfoTypeId == args.AdditionalInfoTypeId).CountAsync();
+        var branches = await GetQueryableWithNoTrackingAsync();
+        if (matchingItemCount > 0)
         {
             // ExecuteUpdateAsync writes straight to the database and skips the change tracker, so
             // any already loaded BranchEntity keeps its old values.
-            await itemsCountQueryable2.Where(b => b.Id == id)
+            await branches.Where(b => b.Id == id)
                 .SelectMany(b => b.AdditionalInfo)
                 .Where(b => b.AdditionalInfoTypeId == args.AdditionalInfoTypeId)
                 .ExecuteUpdateAsync(s => s
@@ -58,7 +58,7 @@ public class BranchRepository : EfCoreRepository<IMasterdataDbContext, BranchEnt
         else
         {
 
-            await itemsCountQueryable2.Where(b => b.Id == id)
+            await branches.Where(b => b.Id == id)
                 .SelectMany(b => b.AdditionalInfo)
                 .ExecuteUpdateAsync(
                     setters => setters.SetProperty(e => e.AdditionalInfoTypeId, args.AdditionalInfoTypeId)
@@ -75,8 +75,8 @@ public class BranchRepository : EfCoreRepository<IMasterdataDbContext, BranchEnt
     /// </summary>
     public async Task UpdateBranchPriceListAsync(Guid priceListId, string priceListCode, string priceListName)
     {
-        var itemsCountQueryable = await GetQueryableWithNoTrackingAsync();
-        await itemsCountQueryable.Where(b => b.PriceLists.Any(e => e.PriceListId == priceListId))
+        var branches = await GetQueryableWithNoTrackingAsync();
+        await branches.Where(b => b.PriceLists.Any(e => e.PriceListId == priceListId))
                  .SelectMany(b => b.PriceLists).Where(e => e.PriceListId == priceListId)
             .ExecuteUpdateAsync(
                 setters => setters.SetProperty(b => b.PriceListName, priceListName)
@@ -91,12 +91,12 @@ public class BranchRepository : EfCoreRepository<IMasterdataDbContext, BranchEnt
     {
         // This query is not limited to one branch; it asks whether the user appears in any branch
         // at all.
-        var contain = (await GetDbSetAsync()).SelectMany(b => b.ResponsiblePersonals).Where(b => b.UserId == userId);
-        var queryableWithNoTrackingAsync = await GetQueryableWithNoTrackingAsync();
-        if (await contain.AnyAsync())
+        var userEntries = (await GetDbSetAsync()).SelectMany(b => b.ResponsiblePersonals).Where(b => b.UserId == userId);
+        var branches = await GetQueryableWithNoTrackingAsync();
+        if (await userEntries.AnyAsync())
         {
 
-            await queryableWithNoTrackingAsync
+            await branches
                 .Where(b => b.ResponsiblePersonals.Any(e => e.UserId == userId))
                 .SelectMany(b => b.ResponsiblePersonals).Where(e => e.UserId == userId)
                 .ExecuteUpdateAsync(

@@ -33,8 +33,8 @@ namespace Melteria.Masterdata.CustomRepositories
         public async Task UpdateCityCountryAsync(Guid id, string name)
         {
 
-            var itemsCountQueryable = await GetEntitiesQueryableAsNoTrackingAsync();
-            await itemsCountQueryable.Where(b => b.Id == id).Select(b => b.Country)
+            var cities = await GetEntitiesQueryableAsNoTrackingAsync();
+            await cities.Where(b => b.Id == id).Select(b => b.Country)
                 .ExecuteUpdateAsync(
                     setters => setters.SetProperty(b => b.CountryName, name))
                     ;
@@ -46,8 +46,8 @@ namespace Melteria.Masterdata.CustomRepositories
         public async Task UpdateCityStateAsync(Guid id, string name)
         {
 
-            var itemsCountQueryable = await GetEntitiesQueryableAsNoTrackingAsync();
-            await itemsCountQueryable.Where(b => b.Id == id).Select(b => b.State)
+            var cities = await GetEntitiesQueryableAsNoTrackingAsync();
+            await cities.Where(b => b.Id == id).Select(b => b.State)
                 .ExecuteUpdateAsync(
                     setters => setters.SetProperty(b => b.StateName, name))
                     ;

@@ -32,12 +32,12 @@ namespace Melteria.Masterdata.CustomRepositories
         public async Task DeleteRoomBranchAsync(Guid id)
         {
             IQueryable<RoomEntity> query = await GetEntitiesQueryableAsNoTrackingAsync();
-            IQueryable<RoomEntity> Branch = query.Where(x => x.Branch!.BranchId == id);
+            IQueryable<RoomEntity> rooms = query.Where(x => x.Branch!.BranchId == id);
 
             // The Any check costs one extra query, and on no match nothing is deleted.
-            if (Branch.Any())
+            if (rooms.Any())
             {
-                await Branch.ExecuteDeleteAsync();
+                await rooms.ExecuteDeleteAsync();
             }
         }
     }

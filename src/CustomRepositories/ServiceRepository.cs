@@ -48,11 +48,11 @@ namespace Melteria.Masterdata.CustomRepositories
         public async Task DeleteServiceClassificationAsync(Guid id)
         {
             IQueryable<ServiceEntity> query = await GetEntitiesQueryableAsNoTrackingAsync();
-            IQueryable<ServiceEntity> classification = query.Where(x => x.Classification!.ClassificationId == id);
+            IQueryable<ServiceEntity> services = query.Where(x => x.Classification!.ClassificationId == id);
 
-            if (classification.Any())
+            if (services.Any())
             {
-                await classification.ExecuteDeleteAsync();
+                await services.ExecuteDeleteAsync();
             }
         }
 
