@@ -66,8 +66,7 @@ namespace Melteria.Masterdata.CustomRepositories
             var query = ApplyFilter((await GetEntitiesQueryableAsNoTrackingAsync()), b => b.Where(c => c.Active == true));
 
             var queryToUpdate = query.Where(x => x.Currency.Id == currencyId);
-            var results = queryToUpdate.Select(x => (
-                    x.Currency));
+            var results = queryToUpdate.Select(x => x.Currency);
 
             // Nothing is written when no active plan uses the currency.
             if (await results.AnyAsync())
@@ -113,14 +112,14 @@ namespace Melteria.Masterdata.CustomRepositories
 
             var queryToUpdate = query.Where(x => x.Branches.Any(p => p.Id == branchId));
             var results = queryToUpdate.SelectMany(x => x.Branches)
-                .Where(provider => provider.Id == branchId);
+                .Where(branch => branch.Id == branchId);
 
             // Null is treated like false here, so a missing flag removes the branch.
             if (active == true)
             {
                 await results.ExecuteUpdateAsync(z => z
-                    .SetProperty(provider => provider.Code, branchCode)
-                    .SetProperty(provider => provider.Name, branchName));
+                    .SetProperty(branch => branch.Code, branchCode)
+                    .SetProperty(branch => branch.Name, branchName));
             }
             else
             {

@@ -26,11 +26,9 @@ public class ModalityRepository : EfCoreRepository<MasterdataDbContext, Modality
     private async Task<IQueryable<ModalityEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
         var dbset = await GetDbSetAsync();
-        var query = dbset
-            .AsNoTracking();
-
-        return query;
+        return dbset.AsNoTracking();
     }
+    #endregion
 
     /// <summary>
     /// Renames one room in every modality that holds a copy of it. This runs as a single UPDATE
@@ -49,7 +47,7 @@ public class ModalityRepository : EfCoreRepository<MasterdataDbContext, Modality
 
         await roomsToUpdate
             .ExecuteUpdateAsync(s => s
-                  .SetProperty(strom => strom.Name, strom => room.Name));
+                  .SetProperty(r => r.Name, r => room.Name));
     }
 
     /// <summary>
@@ -60,10 +58,8 @@ public class ModalityRepository : EfCoreRepository<MasterdataDbContext, Modality
     {
         var modalityQ = await GetEntitiesQueryableAsNoTrackingAsync();
         var branchesQ = modalityQ.Select(c => c.Branch);
-        var barnchesToUpdate = branchesQ.Where(b => b.Id == branch.Id);
+        var branchesToUpdate = branchesQ.Where(b => b.Id == branch.Id);
 
-        await barnchesToUpdate.ExecuteUpdateAsync(s => s.SetProperty(b => b.Name, b => branch.Name));
+        await branchesToUpdate.ExecuteUpdateAsync(s => s.SetProperty(b => b.Name, b => branch.Name));
     }
-    #endregion
-
 }

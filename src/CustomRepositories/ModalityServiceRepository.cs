@@ -25,6 +25,7 @@ namespace Melteria.Masterdata.CustomRepositories
             var dbset = await GetDbSetAsync();
             return dbset.AsNoTracking();
         }
+        #endregion
 
         /// <summary>
         /// Removes every link to the given modality in one DELETE. The DELETE bypasses the change
@@ -46,11 +47,11 @@ namespace Melteria.Masterdata.CustomRepositories
         public async Task UpdateModalityValueObjectAsync(ModalityServiceModalityValueObjectArgs modality)
         {
             var query = await GetEntitiesQueryableAsNoTrackingAsync();
-            var modalityModalityValueObject = query
-                .Select(collection => collection.Modality);
+            var modalityValueObject = query
+                .Select(s => s.Modality);
 
-            await modalityModalityValueObject.Where(mdl => mdl.Id == modality.Id).ExecuteUpdateAsync(s => s
-                      .SetProperty(mvalueobject => mvalueobject.Name, mvalueobject => modality.Name));
+            await modalityValueObject.Where(m => m.Id == modality.Id).ExecuteUpdateAsync(s => s
+                      .SetProperty(m => m.Name, m => modality.Name));
         }
 
         /// <summary>
@@ -64,7 +65,7 @@ namespace Melteria.Masterdata.CustomRepositories
                 .Select(s => s.Service);
             await serviceValueObject.Where(s => s.Id == service.Id)
                       .ExecuteUpdateAsync(s => s
-                      .SetProperty(svob => svob.Name, svob => service.Name));
+                      .SetProperty(x => x.Name, x => service.Name));
         }
 
         /// <summary>
@@ -96,6 +97,5 @@ namespace Melteria.Masterdata.CustomRepositories
             var dbContext = await GetDbContextAsync();
             await dbContext.BulkDeleteAsync(entities);
         }
-        #endregion
     }
 }
