@@ -70,9 +70,7 @@ public class ProviderRepository : EfCoreRepository<MasterdataDbContext, Provider
     private async Task<IQueryable<ProviderEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
         var dbSet = await GetDbSetAsync();
-        var query = dbSet
-            .AsNoTracking();
-        return query;
+        return dbSet.AsNoTracking();
     }
     #endregion
 }

@@ -20,11 +20,9 @@ public class RegionRepository : EfCoreRepository<MasterdataDbContext, RegionEnti
     private async Task<IQueryable<RegionEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
         var dbset = await GetDbSetAsync();
-        var query = dbset
-            .AsNoTracking();
-
-        return query;
+        return dbset.AsNoTracking();
     }
+    #endregion
 
     /// <summary>
     /// Renames the country copy on every region that references that country. The returned query
@@ -61,5 +59,4 @@ public class RegionRepository : EfCoreRepository<MasterdataDbContext, RegionEnti
         await cityObject.Where(c => c.Id == id).ExecuteUpdateAsync(s => s.SetProperty(city => city.Name, city => name));
         return query;
     }
-    #endregion
 }
